@@ -61,6 +61,20 @@ namespace Dranovan.Fire {
 
 		#endregion Private Member Vars
 
+		#region Public Constructors
+
+		/// <summary>
+		/// Empty lists and no chosen filename format (-1), which an empty format list accepts.
+		/// </summary>
+		public FireProperties() {
+			m_rootNodes = new ArrayList();
+			m_predefinedRegexs = new ArrayList();
+			m_filenameFormats = new ArrayList();
+			m_filenameFormatIndex = -1;
+		}
+
+		#endregion Public Constructors
+
 		#region Public Properties
 
 		// First load up (UI) values

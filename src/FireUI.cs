@@ -2088,7 +2088,7 @@ namespace Dranovan.Fire
 			{
 				// The first two characters, such as "C:", serve both as the node text and as the
 				// WMI device id.
-				string driveLetter = drive.Substring(0, 2);
+				string driveLetter = drive.Substring(0, Math.Min(2, drive.Length));
 				// skip drive A
 				if (string.Compare(driveLetter, "A:", true) != 0)
 				{
@@ -3816,6 +3816,7 @@ namespace Dranovan.Fire
 			foreach (ListViewItem item in renameListView.Items)
 			{
 				rt = item.Tag as RenameTag;
+				rt.ResetOutput();
 				item.Text = rt.Input;
 			}
 			renameListView.EndUpdate();
