@@ -3323,7 +3323,7 @@ namespace Dranovan.Fire
 		/// </summary>
 		private void pasteMenuItem_Click(object sender, System.EventArgs e)
 		{
-			if (Clipboard.GetDataObject().GetDataPresent(DataFormats.FileDrop))
+			if (Clipboard.ContainsFileDropList())
 			{
 				string[] files = Clipboard.GetDataObject().GetData(DataFormats.FileDrop) as string[];
 				AddFilesAndDirectories(files);
@@ -3333,7 +3333,7 @@ namespace Dranovan.Fire
 		private void actionsMenuItem_Popup(object sender, System.EventArgs e)
 		{
 			id3Control.ActionsMenu_Popup(sender, e);
-			pasteMenuItem.Enabled = Clipboard.GetDataObject().GetDataPresent(DataFormats.FileDrop);
+			pasteMenuItem.Enabled = Clipboard.ContainsFileDropList();
 		}
 
 		/// <summary>

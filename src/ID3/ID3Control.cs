@@ -676,16 +676,18 @@ namespace Dranovan.ID3
 		/// </summary>
 		private void tagPanel_Resize(object sender, System.EventArgs e)
 		{
-			int groupWidth = (tagPanel.Width - BUTTON_WIDTH - 16) / 2;
+			// the controls' own sizes, which the form may have scaled to its font
+			int buttonWidth = copyFromID3v2Button.Width;
+			int groupWidth = (tagPanel.Width - buttonWidth - 16) / 2;
 			v1GroupBox.Width = groupWidth;
 			copyFromID3v2Button.Left = groupWidth + 8;
 			copyToID3v2Button.Left = groupWidth + 8;
 			saveButton.Left = groupWidth + 8;
-			v2GroupBox.SetBounds(groupWidth + BUTTON_WIDTH + 12, 0, groupWidth, GROUP_HEIGHT);
+			v2GroupBox.SetBounds(groupWidth + buttonWidth + 12, 0, groupWidth, v1GroupBox.Height);
 			for (int i=0; i<ID3File.FIELD_COUNT; i++)
 			{
-				m_v1TextBoxes[i].Width = groupWidth - LABEL_WIDTH - 16;
-				m_v2TextBoxes[i].Width = groupWidth - LABEL_WIDTH - 16;
+				m_v1TextBoxes[i].Width = groupWidth - m_v1TextBoxes[i].Left - 8;
+				m_v2TextBoxes[i].Width = groupWidth - m_v2TextBoxes[i].Left - 8;
 			}
 		}
 

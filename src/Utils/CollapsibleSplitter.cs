@@ -10,11 +10,7 @@ namespace Dranovan.Utils
 	/// </summary>
 	public enum VisualStyles
 	{
-		Mozilla,
-		XP,
-		Win9x,
-		DoubleDots,
-		Lines
+		Mozilla
 	}
 
 	/// <summary>
@@ -201,27 +197,7 @@ namespace Dranovan.Utils
 				ControlPaint.DrawBorder3D(g, rect, borderStyle3D, Border3DSide.Left | Border3DSide.Right);
 			}
 
-			Rectangle grip = GripBounds;
-			switch (visualStyle)
-			{
-				case VisualStyles.Mozilla:
-					DrawMozillaGrip(g, grip);
-					break;
-				case VisualStyles.XP:
-					DrawDots(g, grip, 2, 4, true);
-					DrawArrows(g, grip);
-					break;
-				case VisualStyles.Win9x:
-					ControlPaint.DrawBorder3D(g, Narrow(grip, 1), Border3DStyle.Raised);
-					DrawArrows(g, grip);
-					break;
-				case VisualStyles.DoubleDots:
-					DrawDoubleDots(g, grip);
-					break;
-				case VisualStyles.Lines:
-					DrawLines(g, grip);
-					break;
-			}
+			DrawMozillaGrip(g, GripBounds);
 		}
 
 		#endregion
@@ -377,7 +353,7 @@ namespace Dranovan.Utils
 			g.FillRectangle(brush, raised);
 			brush.Dispose();
 			ControlPaint.DrawBorder3D(g, raised, Border3DStyle.RaisedInner);
-			DrawDots(g, grip, 1, 3, false);
+			DrawDots(g, grip, 1, 3);
 			DrawArrows(g, grip);
 		}
 
@@ -385,51 +361,14 @@ namespace Dranovan.Utils
 		/// Draws a row of small dots along the middle of the grip, leaving room for the arrows at
 		/// both ends.
 		/// </summary>
-		private void DrawDots(Graphics g, Rectangle grip, int dotSize, int spacing, bool shadow)
+		private void DrawDots(Graphics g, Rectangle grip, int dotSize, int spacing)
 		{
 			int start = 4 * ARROW_SIZE;
 			int length = (IsHorizontal ? grip.Width : grip.Height) - 2 * start;
 			for (int i = 0; i < length; i += spacing)
 			{
 				Point p = DotPoint(grip, start + i, dotSize);
-				if (shadow)
-				{
-					g.FillRectangle(SystemBrushes.ControlLightLight, p.X + 1, p.Y + 1, dotSize, dotSize);
-				}
 				g.FillRectangle(SystemBrushes.ControlDark, p.X, p.Y, dotSize, dotSize);
-			}
-		}
-
-		private void DrawDoubleDots(Graphics g, Rectangle grip)
-		{
-			for (int i = 2; i < (IsHorizontal ? grip.Width : grip.Height) - 2; i += 3)
-			{
-				Point p = DotPoint(grip, i, 1);
-				if (IsHorizontal)
-				{
-					g.FillRectangle(SystemBrushes.ControlDark, p.X, p.Y - 1, 1, 1);
-					g.FillRectangle(SystemBrushes.ControlDark, p.X, p.Y + 2, 1, 1);
-				}
-				else
-				{
-					g.FillRectangle(SystemBrushes.ControlDark, p.X - 1, p.Y, 1, 1);
-					g.FillRectangle(SystemBrushes.ControlDark, p.X + 2, p.Y, 1, 1);
-				}
-			}
-		}
-
-		private void DrawLines(Graphics g, Rectangle grip)
-		{
-			for (int i = 2; i < (IsHorizontal ? grip.Width : grip.Height) - 2; i += 3)
-			{
-				if (IsHorizontal)
-				{
-					g.DrawLine(SystemPens.ControlDark, grip.X + i, grip.Y + 1, grip.X + i, grip.Bottom - 2);
-				}
-				else
-				{
-					g.DrawLine(SystemPens.ControlDark, grip.X + 1, grip.Y + i, grip.Right - 2, grip.Y + i);
-				}
 			}
 		}
 

@@ -296,6 +296,10 @@ namespace Fire.Tests
 			ui.Size = new Size(900, 650);
 			Click(ui, "showRegexPanelButton");
 			Click(ui, "showMediaPlayerButton");
+			Click(ui, "hideNavigationPanelButton");
+			Assert.False(Find<Panel>(ui, "navPanel").Visible);
+			Field<CollapsibleSplitter>(ui, "navSplitter").ToggleSplitter();		// as a click on its grip does
+			Assert.True(Find<Panel>(ui, "navPanel").Visible);
 			ClickMenu(ui, "fileExitMenuItem");
 
 			ui = Open();
