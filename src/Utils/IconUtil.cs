@@ -51,19 +51,11 @@ namespace Dranovan.Utils
 		}
 
 		/// <summary>
-		/// Returns the shell's icon for files with the given extension (".mp3" or "mp3"), or null
+		/// Returns the shell's icon for files with the given extension, such as ".mp3", or null
 		/// when there is none or there is no shell, as under Mono on Linux.
 		/// </summary>
 		public static Icon IconFromExtension(string extension, IconSize size)
 		{
-			if (extension == null)
-			{
-				extension = "";
-			}
-			if (extension.Length > 0 && !extension.StartsWith("."))
-			{
-				extension = "." + extension;
-			}
 			uint flags = SHGFI_ICON | SHGFI_USEFILEATTRIBUTES;
 			flags |= (size == IconSize.Small) ? SHGFI_SMALLICON : SHGFI_LARGEICON;
 			try
@@ -75,26 +67,14 @@ namespace Dranovan.Utils
 				{
 					return null;
 				}
-				try
-				{
-					// The clone owns its own copy, so the shell's handle can be freed at once.
-					return (Icon)Icon.FromHandle(info.hIcon).Clone();
-				}
-				finally
-				{
-					DestroyIcon(info.hIcon);
-				}
-			}
-			catch (DllNotFoundException)
-			{
-				return null;
-			}
-			catch (EntryPointNotFoundException)
-			{
-				return null;
+				// The clone owns its own copy, so the shell's handle can be freed at once.
+				Icon icon = (Icon)Icon.FromHandle(info.hIcon).Clone();
+				DestroyIcon(info.hIcon);
+				return icon;
 			}
 			catch (Exception)
 			{
+				// no shell32 or user32, as under Mono
 				return null;
 			}
 		}

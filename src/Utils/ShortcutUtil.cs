@@ -86,21 +86,14 @@ namespace Dranovan.Utils
 		public static bool CreateShortcut(string folder, string name, string target, string[] args)
 		{
 			string file = ShortcutFile(folder, name);
-			if (file == null || target == null || target.Length == 0)
+			if (file == null)
 			{
 				return false;
 			}
-			try
+			byte[] bytes = BuildLink(Path.GetFullPath(target), args);
+			using (FileStream fs = new FileStream(file, FileMode.Create, FileAccess.Write))
 			{
-				byte[] bytes = BuildLink(Path.GetFullPath(target), args);
-				using (FileStream fs = new FileStream(file, FileMode.Create, FileAccess.Write))
-				{
-					fs.Write(bytes, 0, bytes.Length);
-				}
-			}
-			catch (Exception)
-			{
-				return false;
+				fs.Write(bytes, 0, bytes.Length);
 			}
 			return File.Exists(file);
 		}
@@ -111,19 +104,9 @@ namespace Dranovan.Utils
 		public static void DeleteShortcut(string folder, string name)
 		{
 			string file = ShortcutFile(folder, name);
-			if (file == null || !File.Exists(file))
-			{
-				return;
-			}
-			try
+			if (file != null && File.Exists(file))
 			{
 				File.Delete(file);
-			}
-			catch (IOException)
-			{
-			}
-			catch (UnauthorizedAccessException)
-			{
 			}
 		}
 
@@ -136,22 +119,11 @@ namespace Dranovan.Utils
 		/// </summary>
 		private static string ShortcutFile(string folder, string name)
 		{
-			if (folder == null || folder.Length == 0 || name == null || name.Length == 0)
+			if (folder.Length == 0 || !Directory.Exists(folder))
 			{
 				return null;
 			}
-			try
-			{
-				if (!Directory.Exists(folder))
-				{
-					return null;
-				}
-				return Path.Combine(folder, name + LNK);
-			}
-			catch (ArgumentException)
-			{
-				return null;
-			}
+			return Path.Combine(folder, name + LNK);
 		}
 
 		/// <summary>
@@ -161,27 +133,20 @@ namespace Dranovan.Utils
 		private static byte[] BuildLink(string target, string[] args)
 		{
 			string workingDir = Path.GetDirectoryName(target);
-			if (workingDir == null)
-			{
-				workingDir = "";
-			}
 			StringBuilder sb = new StringBuilder();
-			if (args != null)
+			foreach (string a in args)
 			{
-				foreach (string a in args)
+				if (sb.Length > 0)
 				{
-					if (sb.Length > 0)
-					{
-						sb.Append(' ');
-					}
-					if (a.IndexOf(' ') >= 0)
-					{
-						sb.Append('"').Append(a).Append('"');
-					}
-					else
-					{
-						sb.Append(a);
-					}
+					sb.Append(' ');
+				}
+				if (a.IndexOf(' ') >= 0)
+				{
+					sb.Append('"').Append(a).Append('"');
+				}
+				else
+				{
+					sb.Append(a);
 				}
 			}
 			string arguments = sb.ToString();
@@ -201,11 +166,7 @@ namespace Dranovan.Utils
 			if (File.Exists(target))
 			{
 				attributes = (int)File.GetAttributes(target);
-				fileSize = (int)(new FileInfo(target).Length & 0xFFFFFFFF);
-			}
-			else if (Directory.Exists(target))
-			{
-				attributes = (int)File.GetAttributes(target);
+				fileSize = (int)new FileInfo(target).Length;
 			}
 
 			// the path is stored null terminated, in the system code page and in UTF-16

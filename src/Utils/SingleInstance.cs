@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Threading;
 
@@ -29,39 +28,19 @@ namespace Dranovan.Utils
 
 		#endregion
 
-		private const int MAX_MUTEX_NAME = 200;
-
 		/// <summary>
 		/// Held for the life of the process, so the name stays taken while this instance runs.
 		/// </summary>
 		private static Mutex s_mutex = null;
-		private static bool s_running = false;
-
-		private SingleInstance()
-		{
-		}
 
 		/// <summary>
 		/// True when another instance started from the same location already runs.
 		/// </summary>
 		public static bool IsRunning(string assemblyLocation)
 		{
-			if (s_mutex != null)
-			{
-				return s_running;
-			}
-			try
-			{
-				bool createdNew = false;
-				s_mutex = new Mutex(true, MutexName(assemblyLocation), out createdNew);
-				s_running = !createdNew;
-			}
-			catch (Exception)
-			{
-				// If the mutex cannot be had at all, this instance simply runs on its own.
-				s_running = false;
-			}
-			return s_running;
+			bool createdNew;
+			s_mutex = new Mutex(true, MutexName(assemblyLocation), out createdNew);
+			return !createdNew;
 		}
 
 		/// <summary>
@@ -123,35 +102,21 @@ namespace Dranovan.Utils
 			Process[] processes = Process.GetProcessesByName(current.ProcessName);
 			foreach (Process p in processes)
 			{
-				try
+				if (p.Id != current.Id && p.MainWindowHandle != IntPtr.Zero)
 				{
-					if (p.Id != current.Id && p.MainWindowHandle != IntPtr.Zero)
-					{
-						return p.MainWindowHandle;
-					}
-				}
-				catch (InvalidOperationException)
-				{
-					// the process ended while being looked at
+					return p.MainWindowHandle;
 				}
 			}
 			return IntPtr.Zero;
 		}
 
 		/// <summary>
-		/// A mutex name made from the location: case folded, since Windows paths ignore case, and
-		/// with the characters a name cannot hold replaced by '_'.
+		/// A mutex name made from the location, with the characters a name cannot hold replaced by
+		/// '_'.
 		/// </summary>
 		private static string MutexName(string assemblyLocation)
 		{
-			string location = (assemblyLocation == null) ? "" : assemblyLocation.ToLower(CultureInfo.InvariantCulture);
-			location = location.Replace('\\', '_').Replace('/', '_').Replace(':', '_');
-			if (location.Length > MAX_MUTEX_NAME)
-			{
-				// the end of the path tells locations apart best
-				location = location.Substring(location.Length - MAX_MUTEX_NAME);
-			}
-			return "Dranovan.SingleInstance_" + location;
+			return "Dranovan.SingleInstance_" + assemblyLocation.Replace('\\', '_').Replace('/', '_').Replace(':', '_');
 		}
 	}
 }
