@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using AxWMPLib;
@@ -186,6 +187,13 @@ namespace Fire.Tests
 			Click(ui, "id3ToFilenameButton");
 			Assert.Equal("Band - Album - Song.mp3", Outputs(ui)[0]);
 
+			MenuItem actions = Field<MenuItem>(ui, "actionsMenuItem");
+			typeof(FireUI).GetMethod("actionsMenuItem_Popup", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(ui, new object[] { actions, EventArgs.Empty });
+			Assert.Equal("Copy from ID3v2", actions.MenuItems[0].Text);
+			Assert.True(actions.MenuItems[0].Enabled);
+			Assert.False(Field<MenuItem>(ui, "pasteMenuItem").Enabled);		// nothing on the clipboard
+
 			ClickMenu(ui, "removeID3TagsMenuItem");
 			using (TagLib.File f = TagLib.File.Create(mp3))
 				Assert.Equal(TagLib.TagTypes.None, f.TagTypesOnDisk);
@@ -219,6 +227,9 @@ namespace Fire.Tests
 
 			Form dialog = WithDialog(() => ClickMenu(ui, "optionsPropertiesMenuItem"), d =>
 			{
+				Find<TextBox>(d, "addRootNodeTextBox").Text = Dir;
+				Click(d, "addRootNodeButton");
+				Click(d, "removeRootNodeButton");
 				Find<TextBox>(d, "addRootNodeTextBox").Text = root;
 				Click(d, "addRootNodeButton");
 				Assert.Equal(root, Find<ComboBox>(d, "rootNodesComboBox").Text);
@@ -232,7 +243,7 @@ namespace Fire.Tests
 
 			FireProperties props = new FireProperties();
 			props.Load();
-			Assert.Equal(root, ((RootNode)props.RootNodes[0]).FolderPath);
+			Assert.Equal(new[] { root }, props.RootNodes.Cast<RootNode>().Select(n => n.FolderPath));
 			Assert.Contains("'x+' -> 'y'", props.PredefinedRegexList.Cast<object>().Select(r => r.ToString()));
 			Assert.Contains("<artist>.<ext>", props.FilenameFormatsList.Cast<string>());
 			Assert.Equal("root", TopNode(ui, "root").Text);
@@ -267,7 +278,7 @@ namespace Fire.Tests
 			File.WriteAllLines(list, new[] { a });
 
 			Message m = Message.Create(ui.Handle, 29489, IntPtr.Zero, IntPtr.Zero);
-			typeof(FireUI).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+			typeof(FireUI).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance)
 				.Invoke(ui, new object[] { m });
 			Assert.Equal(new[] { "a.txt" }, Outputs(ui));
 			Assert.False(File.Exists(list));
