@@ -2274,8 +2274,9 @@ namespace Dranovan.Fire
 				{
 					string nextPath = next.Name;
 					// A drive root's DirectoryInfo.Name ends with a separator, for example "C:\".
-					// The separator is trimmed so the name matches drive node text such as "C:".
-					if (nextPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+					// The separator is trimmed so the name matches drive node text such as "C:";
+					// a root named by the separator alone, such as "/", keeps it.
+					if (nextPath.Length > 1 && nextPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
 					{
 						nextPath = nextPath.Substring(0, nextPath.Length-1);
 					}
@@ -3189,7 +3190,8 @@ namespace Dranovan.Fire
 					folderTreeView.SelectedNode = node;
 					DirectoryTag dt = node.Tag as DirectoryTag;
 					if (dt != null
-						&& dt.Directory != null)
+						&& dt.Directory != null
+						&& Control.MouseButtons == MouseButtons.Left)
 					{
 						DataObject obj = new DataObject(DataFormats.FileDrop, dt.Directory.FullName);
 						DoDragDrop(obj, DragDropEffects.Move | DragDropEffects.Copy | DragDropEffects.Scroll);
@@ -3199,8 +3201,8 @@ namespace Dranovan.Fire
 		}
 
 		/// <summary>
-		/// A click is replayed as a left mouse-down at the cursor position, so selecting and
-		/// dragging behave the same as with a real press.
+		/// A click is replayed as a left mouse-down at the cursor position, so it selects as a real
+		/// press does; the drag starts only while the left button is still down.
 		/// </summary>
 		private void folderTreeView_Click(object sender, EventArgs e)
 		{
@@ -3323,7 +3325,7 @@ namespace Dranovan.Fire
 		/// </summary>
 		private void pasteMenuItem_Click(object sender, System.EventArgs e)
 		{
-			if (Clipboard.ContainsFileDropList())
+			if (Clipboard.GetDataObject() != null && Clipboard.GetDataObject().GetDataPresent(DataFormats.FileDrop))
 			{
 				string[] files = Clipboard.GetDataObject().GetData(DataFormats.FileDrop) as string[];
 				AddFilesAndDirectories(files);
@@ -3333,7 +3335,7 @@ namespace Dranovan.Fire
 		private void actionsMenuItem_Popup(object sender, System.EventArgs e)
 		{
 			id3Control.ActionsMenu_Popup(sender, e);
-			pasteMenuItem.Enabled = Clipboard.ContainsFileDropList();
+			pasteMenuItem.Enabled = Clipboard.GetDataObject() != null && Clipboard.GetDataObject().GetDataPresent(DataFormats.FileDrop);
 		}
 
 		/// <summary>

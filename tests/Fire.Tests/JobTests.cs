@@ -56,20 +56,22 @@ namespace Fire.Tests
 			string a = MakeFile("a.txt");
 			MakeFile("b.txt");
 			MakeFile("sub/c.txt");
+			MakeFile("given/d.txt");
+			MakeFile("given/deep/e.txt");
 			AddRootFolder(Dir);
-			FireUI ui = Open(a, a);
-			Assert.Equal(new[] { "a.txt" }, Outputs(ui));
+			FireUI ui = Open(a, a, Path.Combine(Dir, "given"));		// a folder is found under My Computer
+			Assert.Equal(new[] { "a.txt", "d.txt", "e.txt" }, Outputs(ui));
 
 			Find<TreeView>(ui, "folderTreeView").SelectedNode = TopNode(ui, Path.GetFileName(Dir));
 			ListView files = Find<ListView>(ui, "filesListView");
 			files.Items.Cast<ListViewItem>().First(i => i.Text == "b.txt").Selected = true;
 			ClickMenu(ui, "addToRenameListMenuItem");
-			Assert.Equal(new[] { "a.txt", "b.txt" }, Outputs(ui));
+			Assert.Equal(new[] { "a.txt", "b.txt", "d.txt", "e.txt" }, Outputs(ui));
 
 			ClickMenu(ui, "addFolderFilesMenuItem");
-			Assert.Equal(2, RenameList(ui).Items.Count);
+			Assert.Equal(4, RenameList(ui).Items.Count);
 			ClickMenu(ui, "addRecusivelyMenuItem");
-			Assert.Equal(new[] { "a.txt", "b.txt", "c.txt" }, Outputs(ui));
+			Assert.Equal(new[] { "a.txt", "b.txt", "c.txt", "d.txt", "e.txt" }, Outputs(ui));
 		}
 
 		[Fact]
