@@ -360,6 +360,7 @@ namespace Dranovan.Fire {
 		/// Save root nodes for this user
 		/// </summary>
 		private void SaveRootNodes() {
+			RegistryUtil.DeleteUserSoftwareFolder( FOLDER_ROOT_NODES);
 			for( int i = 0; i < m_rootNodes.Count; i++) {
 				// Value names run from "Root Node #1" to "Root Node #n" in list order, so the
 				// stored numbering follows the current order.
@@ -373,6 +374,7 @@ namespace Dranovan.Fire {
 		/// Save predefined regex's for this user
 		/// </summary>
 		public void SavePredefinedRegexs() {
+			RegistryUtil.DeleteUserSoftwareFolder( FOLDER_PREDEFINED_REGEX);
 			for( int i = 0; i < m_predefinedRegexs.Count; i++) {
 				string folder = KEY_REGEX + (i + 1);
 				string expression = ((RegexReplacement)m_predefinedRegexs[i]).ToRegistryString();  
@@ -381,6 +383,7 @@ namespace Dranovan.Fire {
 		} // SavePredefinedRegexs
 
 		private void SaveFilenameFormats() {
+			RegistryUtil.DeleteUserSoftwareFolder( FOLDER_FILENAME_FORMATS);
 			for( int i = 0; i < m_filenameFormats.Count; i++) {
 				string folder = KEY_FORMAT + (i + 1);
 				string path = (string)m_filenameFormats[i];  

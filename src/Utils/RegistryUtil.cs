@@ -26,7 +26,8 @@ namespace Dranovan.Utils
 		}
 
 		/// <summary>
-		/// The data of every value in the key, or null when there is no key.
+		/// The data of every value in the key, or null when there is no key. Names such as "Regex #2"
+		/// and "Regex #10" come in the order of their numbers: shorter names first, then by text.
 		/// </summary>
 		public static string[] GetUserSoftwareValues(string folder)
 		{
@@ -36,6 +37,7 @@ namespace Dranovan.Utils
 				return null;
 			}
 			string[] names = key.GetValueNames();
+			Array.Sort(names, delegate(string a, string b) { return (a.Length != b.Length) ? a.Length - b.Length : string.CompareOrdinal(a, b); });
 			string[] values = new string[names.Length];
 			for (int i=0; i<names.Length; i++)
 			{
@@ -50,6 +52,14 @@ namespace Dranovan.Utils
 			RegistryKey key = Registry.CurrentUser.CreateSubKey(SOFTWARE + folder);
 			key.SetValue(name, data);
 			key.Close();
+		}
+
+		/// <summary>
+		/// Removes the key with all its values, if there is one.
+		/// </summary>
+		public static void DeleteUserSoftwareFolder(string folder)
+		{
+			Registry.CurrentUser.DeleteSubKeyTree(SOFTWARE + folder, false);
 		}
 
 		/// <summary>

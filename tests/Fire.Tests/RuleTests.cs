@@ -153,5 +153,29 @@ namespace Fire.Tests
 			Assert.Equal(new[] { "'c' -> 'd'" }, props.PredefinedRegexList.Cast<object>().Select(r => r.ToString()));
 			Assert.Equal(-1, props.FilenameFormatIndex);
 		}
+
+		[Fact]
+		public void FireProperties_EntryRemovedBeforeTheLastLeavesEachOtherOnceInSavedOrder()
+		{
+			FireProperties props = new FireProperties();
+			props.Load();
+			for (int i = 0; i < 11; i++)
+				props.AddRegex(new RegexReplacement("r" + i, "x"));
+			props.AddRootNode(new RootNode(16, "/a"));
+			props.AddRootNode(new RootNode(16, "/b"));
+			props.AddFilenameFormat("<artist>.<ext>", false);
+			props.AddFilenameFormat("<title>.<ext>", false);
+			props.SavePropertiesUIProperties();
+			props.RemoveRegex("'r0' -> 'x'");
+			props.RemoveRootNode("/a");
+			props.RemoveFilenameFormat("<artist>.<ext>");
+			props.SavePropertiesUIProperties();
+
+			props = new FireProperties();
+			props.Load();
+			Assert.Equal(Enumerable.Range(1, 10).Select(i => "'r" + i + "' -> 'x'"), props.PredefinedRegexList.Cast<object>().Select(r => r.ToString()));
+			Assert.Equal(new[] { "/b" }, props.RootNodes.Cast<RootNode>().Select(n => n.FolderPath));
+			Assert.Equal(new[] { "<title>.<ext>" }, props.FilenameFormatsList.Cast<string>());
+		}
 	}
 }
