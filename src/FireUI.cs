@@ -284,7 +284,7 @@ namespace Dranovan.Fire
 			m_properties.WindowPosition = this.Location;
 			m_properties.WindowSize = this.Size;
 			m_properties.FilenameFormatIndex = filenameFormatsComboBox.SelectedIndex;
-			m_properties.MediaPlayerPanelExpanded = (mediaPlayerPanel.Height > 0);
+			m_properties.MediaPlayerPanelExpanded = hideMediaPlayerButton.Visible;
 			m_properties.ID3PanelExpanded = id3Control.ID3PanelVisible;
 			m_properties.RegexPanelExpanded = regexPanel.Visible;
 			m_properties.SaveRenamerUIProperties();
@@ -619,6 +619,7 @@ namespace Dranovan.Fire
 			this.helpMenuItem.OwnerDraw = true;
 			this.helpMenuItem.Shortcut = System.Windows.Forms.Shortcut.F1;
 			this.helpMenuItem.Text = "Help";
+			this.helpMenuItem.Click += new System.EventHandler(this.fileHelpButton_Click);
 			// 
 			// separatorMenuItem
 			// 
@@ -2964,6 +2965,7 @@ namespace Dranovan.Fire
 		{
 			if (!m_properties.WindowPosition.IsEmpty)
 			{
+				this.StartPosition = FormStartPosition.Manual;
 				this.Location = m_properties.WindowPosition;
 			}
 			this.Size = m_properties.WindowSize;
@@ -2971,6 +2973,7 @@ namespace Dranovan.Fire
 			filenameFormatsComboBox.SelectedIndex = m_properties.FilenameFormatIndex;
 			if (!m_properties.MediaPlayerPanelExpanded)
 			{
+				mediaPlayerPanel.Height = 1;		// Mono keeps a docked panel at 1 or more until the window shows
 				mediaPlayerPanel.Height = 0;
 				showMediaPlayerButton.Visible = !m_properties.MediaPlayerPanelExpanded;
 				hideMediaPlayerButton.Visible = m_properties.MediaPlayerPanelExpanded;
@@ -3742,7 +3745,7 @@ namespace Dranovan.Fire
 					loadedImage = true;
 				}
 				
-				if (!loadedImage && pictureViewerPanel.Height > 0)
+				if (!loadedImage && hidePictureViewerButton.Visible)
 				{
 					hidePictureViewerButton_Click(null, EventArgs.Empty);
 				}
@@ -3764,9 +3767,9 @@ namespace Dranovan.Fire
 		{
 			try
 			{
-				if (pictureViewerPanel.Height == 0)
+				if (showPictureViewerButton.Visible)
 				{
-					hidePictureViewerButton_Click(null, EventArgs.Empty);
+					Invoke(new EventHandler(hidePictureViewerButton_Click), new object[] { null, EventArgs.Empty });
 				}
 
 				Bitmap theImage = new Bitmap((string)path);
@@ -3958,12 +3961,12 @@ namespace Dranovan.Fire
 
 		#region Media Player utils
 		/// <summary>
-		/// The player is toggled by height, between 37 pixels and 0. SaveProperties records the
-		/// player as expanded when the height is above 0.
+		/// The player is toggled between 37 pixels and 0; the header's show button says it is shut.
+		/// SaveProperties records the player as expanded when the hide button shows.
 		/// </summary>
 		private void hideMediaPlayerButton_Click(object sender, System.EventArgs e)
 		{
-			if (mediaPlayerPanel.Height == 0)
+			if (showMediaPlayerButton.Visible)
 			{
 				mediaPlayerPanel.Height = 37;
 				showMediaPlayerButton.Visible = false;
@@ -3980,12 +3983,12 @@ namespace Dranovan.Fire
 
 		#region Picture Viewer Utils
 		/// <summary>
-		/// The viewer is toggled by height: 186 pixels means shown and 0 means hidden. The image is
+		/// Toggles the viewer between 186 pixels and 0; the show button means shut. The image is
 		/// detached while hidden and reattached from m_currentImage when shown again.
 		/// </summary>
 		private void hidePictureViewerButton_Click(object sender, System.EventArgs e)
 		{
-			if (pictureViewerPanel.Height == 0)
+			if (showPictureViewerButton.Visible)
 			{
 				pictureViewerPanel.Height = 186;
 				showPictureViewerButton.Visible = false;

@@ -212,8 +212,10 @@ namespace Fire.Tests
 			PictureBox viewer = Find<PictureBox>(ui, "pictureViewer");
 			AxWindowsMediaPlayer player = Find<AxWindowsMediaPlayer>(ui, "mediaPlayer");
 
-			SelectOnly(ui, "p.png");
+			SelectOnly(ui, "p.png");		// the viewer starts shut and opens for it
 			Assert.True(WaitFor(() => viewer.Image != null));
+			Assert.Equal(186, Find<Panel>(ui, "pictureViewerPanel").Height);
+			Assert.InRange(Math.Max(viewer.Image.Width - viewer.Width, viewer.Image.Height - viewer.Height), -1, 0);
 			SelectOnly(ui, "s.mp3");
 			Assert.Equal(mp3, player.URL);
 			Assert.Equal("s.mp3", player.Text);
@@ -293,6 +295,8 @@ namespace Fire.Tests
 			Form help = WithDialog(() => Click(ui, "fileHelpButton"));
 			Assert.IsType<HelpDialog>(help);
 			Assert.Contains("Recursively", Find<TextBox>(help, "helpTextBox").Text);
+			help = WithDialog(() => ClickMenu(ui, "helpMenuItem"));
+			Assert.Contains("Recursively", Find<TextBox>(help, "helpTextBox").Text);
 			Click(ui, "showRegexPanelButton");
 			help = WithDialog(() => Click(ui, "regexHelpButton"));
 			Assert.Contains("Capitalize", Find<TextBox>(help, "helpTextBox").Text);
@@ -306,7 +310,9 @@ namespace Fire.Tests
 		public void Layout_SizeAndPanelsComeBackAtNextStart()
 		{
 			FireUI ui = Open();
+			Assert.True(Find<Panel>(ui, "mediaPlayerPanel").Height <= 1);		// starts shut
 			ui.Size = new Size(900, 650);
+			ui.Location = new Point(30, 40);
 			Click(ui, "showRegexPanelButton");
 			Click(ui, "showMediaPlayerButton");
 			Click(ui, "hideNavigationPanelButton");
@@ -317,6 +323,7 @@ namespace Fire.Tests
 
 			ui = Open();
 			Assert.Equal(new Size(900, 650), ui.Size);
+			Assert.Equal(new Point(30, 40), ui.Location);
 			Assert.True(Find<Panel>(ui, "regexPanel").Visible);
 			Assert.Equal(37, Find<Panel>(ui, "mediaPlayerPanel").Height);
 		}
