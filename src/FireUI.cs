@@ -2611,6 +2611,7 @@ namespace Dranovan.Fire
 		private void AddFilenameFormats()
 		{
 			filenameFormatsComboBox.BeginUpdate();
+			filenameFormatsComboBox.Items.Clear();		// so the saved index finds the same format at the next start
 			foreach (string format in m_properties.FilenameFormatsList)
 			{
 				if (!filenameFormatsComboBox.Items.Contains(format))
@@ -3343,7 +3344,7 @@ namespace Dranovan.Fire
 
 		/// <summary>
 		/// The dialog can change root folders, rules and formats, so each list is merged again
-		/// afterwards. The merge adds only new entries.
+		/// afterwards. The merge adds only new entries; the formats are listed anew.
 		/// </summary>
 		private void optionsPropertiesMenuItem_Click(object sender, System.EventArgs e)
 		{

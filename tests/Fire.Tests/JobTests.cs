@@ -227,6 +227,11 @@ namespace Fire.Tests
 		public void Properties_SavedRootRuleAndFormatLoadBackAndShow()
 		{
 			string root = Directory.CreateDirectory(Path.Combine(Dir, "root")).FullName;
+			FireProperties props = new FireProperties();
+			props.Load();
+			props.AddFilenameFormat("<title>.<ext>", false);
+			props.AddFilenameFormat("<track>.<ext>", false);
+			props.SavePropertiesUIProperties();
 			FireUI ui = Open();
 
 			Form dialog = WithDialog(() => ClickMenu(ui, "optionsPropertiesMenuItem"), d =>
@@ -241,18 +246,25 @@ namespace Fire.Tests
 				Find<TextBox>(d, "replacementTextBox").Text = "y";
 				Find<TextBox>(d, "filenameFormatsTextBox").Text = "<artist>.<ext>";
 				Click(d, "addFilenameFormatsButton");
+				Find<ComboBox>(d, "filenameFormatsComboBox").SelectedItem = "<title>.<ext>";
+				Click(d, "removeFilenameFormatButton");
 				Click(d, "saveButton");
 			});
 			Assert.IsType<PropertiesUI>(dialog);
 
-			FireProperties props = new FireProperties();
+			props = new FireProperties();
 			props.Load();
 			Assert.Equal(new[] { root }, props.RootNodes.Cast<RootNode>().Select(n => n.FolderPath));
 			Assert.Contains("'x+' -> 'y'", props.PredefinedRegexList.Cast<object>().Select(r => r.ToString()));
-			Assert.Contains("<artist>.<ext>", props.FilenameFormatsList.Cast<string>());
+			Assert.Equal(new[] { "<track>.<ext>", "<artist>.<ext>" }, props.FilenameFormatsList.Cast<string>());
 			Assert.Equal("root", TopNode(ui, "root").Text);
 			Assert.Contains("'x+' -> 'y'", Find<ComboBox>(ui, "existingRegexComboBox").Items.Cast<string>());
+
 			Assert.Contains("<artist>.<ext>", Find<ComboBox>(ui, "filenameFormatsComboBox").Items.Cast<string>());
+			Assert.DoesNotContain("<title>.<ext>", Find<ComboBox>(ui, "filenameFormatsComboBox").Items.Cast<string>());
+			Find<ComboBox>(ui, "filenameFormatsComboBox").SelectedItem = "<track>.<ext>";
+			ClickMenu(ui, "fileExitMenuItem");
+			Assert.Equal("<track>.<ext>", Find<ComboBox>(Open(), "filenameFormatsComboBox").Text);
 		}
 
 		[Fact]
