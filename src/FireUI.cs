@@ -211,7 +211,7 @@ namespace Dranovan.Fire
 				{
 					if (renameListView.Columns[i].Text == OUTPUT_HEADER)
 					{
-						col = 0;
+						col = i;
 						break;
 					}
 				}
@@ -3762,21 +3762,36 @@ namespace Dranovan.Fire
 
 		/// <summary>
 		/// Scales the picture to the viewer's size and keeps the scaled copy in m_currentImage. The
-		/// original bitmap is released at once. Load errors are only written to the console.
+		/// original bitmap is released at once. The copy is shown on the window's thread, and only
+		/// while its file is still the one selected. Load errors are only written to the console.
 		/// </summary>
 		private void LoadImage(object path)
 		{
 			try
 			{
-				if (showPictureViewerButton.Visible)
+				Invoke(new MethodInvoker(delegate
 				{
-					Invoke(new EventHandler(hidePictureViewerButton_Click), new object[] { null, EventArgs.Empty });
-				}
+					if (showPictureViewerButton.Visible)
+					{
+						hidePictureViewerButton_Click(null, EventArgs.Empty);
+					}
+				}));
 
 				Bitmap theImage = new Bitmap((string)path);
 
-				m_currentImage = ImageUtil.ScaleImage(theImage, pictureViewer.Size, true);
-				pictureViewer.Image = m_currentImage;
+				Bitmap scaled = ImageUtil.ScaleImage(theImage, pictureViewer.Size, true);
+				Invoke(new MethodInvoker(delegate
+				{
+					if (renameListView.SelectedItems.Count == 1 && ((RenameTag)renameListView.SelectedItems[0].Tag).FullName == (string)path)
+					{
+						m_currentImage = scaled;
+						pictureViewer.Image = m_currentImage;
+					}
+					else
+					{
+						scaled.Dispose();
+					}
+				}));
 				theImage.Dispose();
 				theImage = null;
 			}

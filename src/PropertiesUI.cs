@@ -1715,14 +1715,13 @@ namespace Dranovan.Fire
 			{
 				if ( filenameFormatsTextBox.Text == m_extension )
 				{
-					// The value recorded here is the new text, not the old one, so Undo after
-					// Clear does not bring back the text that was cleared.
-					AddUndo( String.Empty );
+					// The text is recorded before it is cleared, so Undo after Clear brings it back.
+					AddUndo( this.filenameFormatsTextBox.Text );
 					this.filenameFormatsTextBox.Text = String.Empty;
 				}
 				else
 				{
-					AddUndo( this.m_extension );
+					AddUndo( this.filenameFormatsTextBox.Text );
 					this.filenameFormatsTextBox.Text = this.m_extension;
 				}
 			}

@@ -189,10 +189,10 @@ namespace Fire.Tests
 			return Application.OpenForms.Cast<Form>().ToArray();
 		}
 
-		/// <summary>Pumps messages until the condition holds or five seconds pass.</summary>
-		protected static bool WaitFor(Func<bool> condition)
+		/// <summary>Pumps messages until the condition holds or the seconds pass.</summary>
+		protected static bool WaitFor(Func<bool> condition, int seconds = 5)
 		{
-			DateTime end = DateTime.Now.AddSeconds(5);
+			DateTime end = DateTime.Now.AddSeconds(seconds);
 			while (!condition() && DateTime.Now < end)
 			{
 				Application.DoEvents();

@@ -207,13 +207,18 @@ namespace Fire.Tests
 			string png = Path.Combine(Dir, "p.png");
 			using (Bitmap b = new Bitmap(40, 30))
 				b.Save(png, ImageFormat.Png);
+			string wide = Path.Combine(Dir, "w.png");
+			using (Bitmap b = new Bitmap(6000, 1000))
+				b.Save(wide, ImageFormat.Png);
 			string mp3 = MakeMp3("s.mp3");
-			FireUI ui = Open(png, mp3, MakeFile("t.txt"));
+			FireUI ui = Open(png, wide, mp3, MakeFile("t.txt"));
 			PictureBox viewer = Find<PictureBox>(ui, "pictureViewer");
 			AxWindowsMediaPlayer player = Find<AxWindowsMediaPlayer>(ui, "mediaPlayer");
 
+			SelectOnly(ui, "w.png");		// a large picture still loading when another is chosen is not shown
 			SelectOnly(ui, "p.png");		// the viewer starts shut and opens for it
 			Assert.True(WaitFor(() => viewer.Image != null));
+			Assert.False(WaitFor(() => viewer.Image.Width > 2 * viewer.Image.Height, 2));
 			Assert.Equal(186, Find<Panel>(ui, "pictureViewerPanel").Height);
 			Assert.InRange(Math.Max(viewer.Image.Width - viewer.Width, viewer.Image.Height - viewer.Height), -1, 0);
 			SelectOnly(ui, "s.mp3");
