@@ -1979,7 +1979,7 @@ namespace Dranovan.Fire
 			// the desktop is the root node, with my documents and my computer under it
 			folderTreeView.BeginUpdate();
 
-			m_myComputerNode = new TreeNode("My Computer", 1, 1);
+			m_myComputerNode = new TreeNode("My Computer", (int)ImageTypes.Computer, (int)ImageTypes.Computer);
 			m_rootNode = m_myComputerNode;
 			TreeNode nodeToDisplay = m_myComputerNode;
 
@@ -1995,8 +1995,7 @@ namespace Dranovan.Fire
 				if (desktopDir.Exists)
 				{
 					// desktop directory
-					int icon = 0;
-					DirectoryTag dt = new DirectoryTag(desktopDir, icon);
+					DirectoryTag dt = new DirectoryTag(desktopDir, (int)ImageTypes.Desktop);
 					TreeNode node = new TreeNode(desktopDir.Name, dt.ImageIndex, dt.ImageIndex);
 					m_rootNode = node;
 					node.Tag = dt;
@@ -2009,9 +2008,9 @@ namespace Dranovan.Fire
 					{
 						// Icons for My Documents start at 40, or 44 when selected, plus the colour
 						// scheme value.
-						int myDocumentsImageIndex = 40
+						int myDocumentsImageIndex = (int)ImageTypes.MyDocuments
 							+ (int)m_properties.TreeColorScheme;
-						int myDocumentsSelectedIndex = 44
+						int myDocumentsSelectedIndex = (int)ImageTypes.MyDocumentsOpen
 							+ (int)m_properties.TreeColorScheme;
 						DirectoryTag mydt = new DirectoryTag(myDocumentsDir, myDocumentsImageIndex, myDocumentsSelectedIndex);
 						TreeNode mynode = new TreeNode(myDocumentsDir.Name, mydt.ImageIndex, mydt.SelectedImageIndex);
@@ -2135,18 +2134,18 @@ namespace Dranovan.Fire
 			System.Management.ManagementObject driveInfo = new System.Management.ManagementObject(driveQuery);
 			uint driveType = (uint)driveInfo["DriveType"];
 
-			int index = 5;		// fixed drive
+			int index = (int)ImageTypes.HardDrive;		// fixed drive
 			switch (driveType)
 			{
 				case 5:		// CD or DVD
-					index = 7;
+					index = (int)ImageTypes.CDDrive;
 					break;
 				case 2:		// Removable (floppy, USB flashdrive...)
 				case 6:		// RAM Disk, USB flashdrive
-					index = 9;
+					index = (int)ImageTypes.RemovableDrive;
 					break;
 				case 4:		// Network/Mapped Drive
-					index = 11;
+					index = (int)ImageTypes.NetworkDrive;
 					break;
 			}
 
@@ -2158,7 +2157,7 @@ namespace Dranovan.Fire
 
 		/// <summary>
 		/// Chooses folder icons from the parent's icon and the folder's read-only flag, then shifts
-		/// them by the colour scheme. The base is 32/36 for children of drive-type parents, 24/28
+		/// them by the colour scheme. The base is 32/36 for children of network parents, 24/28
 		/// for read-only folders, and 16/20 otherwise. For example, a read-only folder with scheme
 		/// value 1 gets 25 and, when selected, 29.
 		/// </summary>
@@ -2168,28 +2167,28 @@ namespace Dranovan.Fire
 
 			FileAttributes attr = File.GetAttributes(dir.FullName);
 			bool isReadOnly = ((attr & FileAttributes.ReadOnly) == FileAttributes.ReadOnly);
-			bool isDrive = false;
-			// The parent indexes listed here are treated as drive-type icons. Their children get
-			// the 32/36 pair.
+			bool isNetwork = false;
+			// The parent indexes listed here are network drive and network folder icons. Their
+			// children get the network folder pair.
 			switch (parentImageIndex)
 			{
-				case 11:
-				case 12:
-				case 32:
-				case 33:
-				case 34:
-				case 36:
-				case 37:
-				case 38:
-					isDrive = true;
+				case (int)ImageTypes.NetworkDrive:
+				case (int)ImageTypes.NetworkDriveBlue:
+				case (int)ImageTypes.NetworkFolder:
+				case (int)ImageTypes.NetworkFolderBlue:
+				case (int)ImageTypes.NetworkFolderGray:
+				case (int)ImageTypes.NetworkFolderOpen:
+				case (int)ImageTypes.NetworkFolderOpenBlue:
+				case (int)ImageTypes.NetworkFolderOpenGray:
+					isNetwork = true;
 					break;
 			}
 
 			// get the appropriate image offset
-			int offset = isDrive ? 32
-					: isReadOnly ? 24 : 16;
-			int selectedOffset = isDrive ? 36
-					: isReadOnly ? 28 : 20;
+			int offset = isNetwork ? (int)ImageTypes.NetworkFolder
+					: isReadOnly ? (int)ImageTypes.HiddenFolder : (int)ImageTypes.Folder;
+			int selectedOffset = isNetwork ? (int)ImageTypes.NetworkFolderOpen
+					: isReadOnly ? (int)ImageTypes.HiddenFolderOpen : (int)ImageTypes.FolderOpen;
 			offset += (int)cs;
 			selectedOffset += (int)cs;
 

@@ -1262,10 +1262,10 @@ namespace Dranovan.Fire
 				iconComboBox.Items.Add( new ImageComboBoxItem(i) );
 			}
 
-			// Index 86 is also the fallback icon in addRootNodeButton_Click. This line assumes the
-			// supplied image list holds at least 87 images, otherwise setting SelectedIndex
-			// throws.
-			iconComboBox.SelectedIndex = 86;
+			// ThreeBlocks (86) is also the fallback icon in addRootNodeButton_Click. This line
+			// assumes the supplied image list holds at least 87 images, otherwise setting
+			// SelectedIndex throws.
+			iconComboBox.SelectedIndex = (int)ImageTypes.ThreeBlocks;
 
 			iconComboBox.EndUpdate();
 		}
@@ -1565,7 +1565,7 @@ namespace Dranovan.Fire
 					if ( index == -1 )
 					{
 						// Falls back to the same icon index that InitializeIconsList preselects.
-						index = 86;
+						index = (int)ImageTypes.ThreeBlocks;
 					}
 
 					Dranovan.Fire.RootNode node = new Dranovan.Fire.RootNode( index, dir.FullName );
