@@ -306,7 +306,7 @@ namespace Dranovan.Fire {
 		public void RemoveRegex( string regexToRemove) {
 			RegexReplacement rex = null;
 			foreach( RegexReplacement rep in m_predefinedRegexs) {
-				if( rep.ToString() == regexToRemove.ToString()) {
+				if( rep.ToString() == regexToRemove) {
 					rex = rep;
 					break;
 				}

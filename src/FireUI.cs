@@ -2261,7 +2261,6 @@ namespace Dranovan.Fire
 		/// </summary>
 		private TreeNode FindNode(FolderTraversal traversal, TreeNode parentNode)
 		{
-			TreeNode node;
 			if (parentNode.Nodes != null && parentNode.Nodes.Count > 0)
 			{
 				if (parentNode.Nodes.Count == 1 && parentNode.Nodes[0].Tag == null)
@@ -2287,13 +2286,11 @@ namespace Dranovan.Fire
 						{
 							if (traversal.HasNext)
 							{
-								node = FindNode(traversal, child);
-								return node;
+								return FindNode(traversal, child);
 							}
 							else
 							{
-								node = child;
-								return node;
+								return child;
 							}
 						}
 					}
@@ -2325,11 +2322,9 @@ namespace Dranovan.Fire
 					}
 					node.Nodes.Clear();
 
-					TreeNode newNode;
 					foreach (DirectoryInfo dir in dirs)
 					{
-						newNode = ReadDirectory(dir, node.ImageIndex);
-						node.Nodes.Add(newNode);
+						node.Nodes.Add(ReadDirectory(dir, node.ImageIndex));
 					}
 				}
 				catch (Exception)
@@ -2347,8 +2342,6 @@ namespace Dranovan.Fire
 		/// </summary>
 		private TreeNode ReadDirectory(DirectoryInfo dir, int parentImageIndex)
 		{
-			TreeNode node = null;
-
 			DirectoryTag dt;
 			if (m_mappedFoldersMap.ContainsKey(dir.FullName))
 			{
@@ -2360,8 +2353,7 @@ namespace Dranovan.Fire
 				dt = new DirectoryTag(dir, imageIndexes[0], imageIndexes[1]);
 			}
 
-			string name = dir.Name;
-			node = new TreeNode(name);
+			TreeNode node = new TreeNode(dir.Name);
 			node.ImageIndex = dt.ImageIndex;
 			node.SelectedImageIndex = dt.SelectedImageIndex;
 			node.Tag = dt;
@@ -2851,11 +2843,9 @@ namespace Dranovan.Fire
 			DateTime stop = DateTime.Now;
 			double elapsed = Util.SecondsBetween(stop, start);
 			string formattedDouble = Util.FormatDecimal(elapsed, 2);
-			string statusBarText;
-			statusBarText = "{0} files renamed in {1} seconds";
 			// This reports the checked count, not the number of files that actually changed or
 			// succeeded.
-			UpdateStatusBar(statusBarText, new object[]{checkedCount, formattedDouble});
+			UpdateStatusBar("{0} files renamed in {1} seconds", checkedCount, formattedDouble);
 
 			// Once the list is empty, the rules are dropped too, so the next batch starts without
 			// any.
@@ -3165,8 +3155,7 @@ namespace Dranovan.Fire
 
 		private void folderTreeView_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			Keys key = e.KeyCode;
-			switch (key)
+			switch (e.KeyCode)
 			{
 				case Keys.F5:
 					refreshNodeMenuItem_Click(sender, e);
@@ -3963,8 +3952,8 @@ namespace Dranovan.Fire
 			{
 				m_renameListViewLastWidth = renameListViewWidth;
 				renameListView.BeginUpdate();
-				this.outputColumnHeader.Width = (int)((double)renameListViewWidth*.30);
-				this.inputColumnHeader.Width = (int)((double)renameListViewWidth*.25);
+				this.outputColumnHeader.Width = (int)(renameListViewWidth*.30);
+				this.inputColumnHeader.Width = (int)(renameListViewWidth*.25);
 				this.folderColumnHeader.Width 
 					= renameListViewWidth
 					- this.outputColumnHeader.Width
@@ -4022,7 +4011,7 @@ namespace Dranovan.Fire
 				showPictureViewerButton.Visible = true;
 
 				// "stop" the image from stretching large/painting small
-				pictureViewer.Image = (System.Drawing.Image)null;
+				pictureViewer.Image = null;
 			}
 		}
 		#endregion

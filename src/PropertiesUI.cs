@@ -117,7 +117,7 @@ namespace Dranovan.Fire
 			this.iconsImageList	= imageList;
 
 			undoFilenameFormats = new ArrayList();
-			m_extension			= (".<ext>");;
+			m_extension			= ".<ext>";
 
 			colorSchemeButtons	= new ArrayList();
 
