@@ -364,9 +364,9 @@ namespace Dranovan.Fire {
 			for( int i = 0; i < m_rootNodes.Count; i++) {
 				// Value names run from "Root Node #1" to "Root Node #n" in list order, so the
 				// stored numbering follows the current order.
-				string folder = KEY_ROOT_NODE + (i + 1);
+				string name = KEY_ROOT_NODE + (i + 1);
 				string path = ((RootNode)m_rootNodes[i]).ToString();
-				RegistryUtil.SetUserSoftwareValue( FOLDER_ROOT_NODES, folder, path);
+				RegistryUtil.SetUserSoftwareValue( FOLDER_ROOT_NODES, name, path);
 			}
 		} // SaveRootNodes
 
@@ -376,18 +376,18 @@ namespace Dranovan.Fire {
 		public void SavePredefinedRegexs() {
 			RegistryUtil.DeleteUserSoftwareFolder( FOLDER_PREDEFINED_REGEX);
 			for( int i = 0; i < m_predefinedRegexs.Count; i++) {
-				string folder = KEY_REGEX + (i + 1);
+				string name = KEY_REGEX + (i + 1);
 				string expression = ((RegexReplacement)m_predefinedRegexs[i]).ToRegistryString();  
-				RegistryUtil.SetUserSoftwareValue( FOLDER_PREDEFINED_REGEX, folder, expression);
+				RegistryUtil.SetUserSoftwareValue( FOLDER_PREDEFINED_REGEX, name, expression);
 			}
 		} // SavePredefinedRegexs
 
 		private void SaveFilenameFormats() {
 			RegistryUtil.DeleteUserSoftwareFolder( FOLDER_FILENAME_FORMATS);
 			for( int i = 0; i < m_filenameFormats.Count; i++) {
-				string folder = KEY_FORMAT + (i + 1);
-				string path = (string)m_filenameFormats[i];  
-				RegistryUtil.SetUserSoftwareValue( FOLDER_FILENAME_FORMATS, folder, path);
+				string name = KEY_FORMAT + (i + 1);
+				string format = (string)m_filenameFormats[i];  
+				RegistryUtil.SetUserSoftwareValue( FOLDER_FILENAME_FORMATS, name, format);
 			}
 		} // SaveFilenameFormats
 

@@ -1942,7 +1942,7 @@ namespace Dranovan.Fire
 
 				Bitmap help_up = new Bitmap(typeof(FireUI), "images.help.gif");
 				Bitmap help_disabled = new Bitmap(typeof(FireUI), "images.help_disabled.gif");
-				Bitmap[] helpButton = new Bitmap[]
+				Bitmap[] helpImages = new Bitmap[]
 										  {
 											  help_up, help_up, help_up, help_disabled, help_up
 										  };
@@ -1959,10 +1959,10 @@ namespace Dranovan.Fire
 				removeRegexToCustomButton.SetImage(leftArrows, ImageButton.Alignment.Middle);
 				moveDownButton.SetImage(downArrows, ImageButton.Alignment.Middle);
 				moveUpButton.SetImage(upArrows, ImageButton.Alignment.Middle);
-				regexHelpButton.SetImage(helpButton, ImageButton.Alignment.Middle);
+				regexHelpButton.SetImage(helpImages, ImageButton.Alignment.Middle);
 				removeRegexButton.SetImage(deleteArrows, ImageButton.Alignment.Middle);
-				filenameToID3HelpButton.SetImage(helpButton, ImageButton.Alignment.Middle);
-				fileHelpButton.SetImage(helpButton, ImageButton.Alignment.Middle);
+				filenameToID3HelpButton.SetImage(helpImages, ImageButton.Alignment.Middle);
+				fileHelpButton.SetImage(helpImages, ImageButton.Alignment.Middle);
 			}
 			catch (Exception e)
 			{
@@ -2448,10 +2448,10 @@ namespace Dranovan.Fire
 											  fileInfo.Name,
 											  fileInfo.DirectoryName,
 										  });
-				RenameTag nfo = new RenameTag(fileInfo, outputFilename, item);
-				m_filesMap.Add(fileInfo.FullName, nfo);
+				RenameTag rt = new RenameTag(fileInfo, outputFilename, item);
+				m_filesMap.Add(fileInfo.FullName, rt);
 
-				item.Tag = nfo;
+				item.Tag = rt;
 				item.Checked = true;
 				renameListView.Items.Add(item);
 				result = true;
