@@ -10,8 +10,8 @@ using Xunit;
 
 namespace Fire.Tests
 {
-	/// <summary>The rules, branches and error paths that the jobs rest on.</summary>
-	public class RuleTests : FireTestBase
+	/// <summary>The parsing, limits, branches and error paths that the features rest on.</summary>
+	public class BehaviourTests : FireTestBase
 	{
 		[Fact]
 		public void RegexReplacement_RegistryStringKeepsSemicolonsAndRejectsBadInput()

@@ -13,8 +13,8 @@ using Xunit;
 
 namespace Fire.Tests
 {
-	/// <summary>One short test for each job, driven through the main window as a user would.</summary>
-	public class JobTests : FireTestBase
+	/// <summary>One short test for each feature, driven through the main window as a user would.</summary>
+	public class FeatureTests : FireTestBase
 	{
 		[Fact]
 		public void Start_ShowsTreePresetRulesAndEmptyList()
